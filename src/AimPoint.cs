@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AimPoint : MonoBehaviour
+{
+    public float speedToRotate;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameOver : MonoBehaviour
+{
+    public static bool timeincrease;
+}
