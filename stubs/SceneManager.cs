@@ -8,8 +8,8 @@ namespace UnityEngine.SceneManagement
     {
         public static List<GameObject> objects = new List<GameObject>();
         public static string loading;
-        static float time;
-        static List<(MonoBehaviour behaviour, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
+        static double time;
+        static List<(MonoBehaviour behaviour, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
 
         public static void LoadScene(string sceneName)
         {
