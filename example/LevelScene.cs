@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The level scene as the engine would load it, laid out by the child indices that SniperControl
-/// looks up. Build also runs the first frame, so Start has run when it returns.
+/// looks up. Its behaviours start on the first frame that the caller steps.
 /// </summary>
 public static class LevelScene
 {
@@ -59,7 +59,6 @@ public static class LevelScene
         sniper.reloadingSound = new AudioClip { name = "Reloading" };
         sniper.startSound = new AudioClip { name = "Start" };
         sniper.startSound2 = new AudioClip { name = "Start 2" };
-        SceneManager.Step(0);
         return sniper;
     }
 

@@ -55,6 +55,7 @@ public static class Program
     static void Load()
     {
         sniper = LevelScene.Build();
+        SceneManager.Step(0);
         int shownLevel = sniper.level.Cast<Transform>().ToList().FindIndex(child => child.gameObject.activeSelf) + 1;
         Console.WriteLine("Scene Level1: Level " + PlayerPrefs.GetInt("Level") + ", player at " + sniper.transform.position + ", level child " + (shownLevel == 0 ? "none" : shownLevel.ToString()) + " shown");
         Show();
