@@ -21,7 +21,7 @@ public class SniperControl : MonoBehaviour
     public float Timer;
     public Text TimerLabel;
     AdmobMIRETRA_Interstitial interstitialobj;
-    int ab;
+    int interstitialState;
 
     public GameObject sniper;
     public Animator sniperAnim;
@@ -409,7 +409,7 @@ public class SniperControl : MonoBehaviour
             interstitialobj = GameObject.Find("AdmobMIRETRAInterstitialObject").GetComponent<AdmobMIRETRA_Interstitial>();
         }
         // This flag means the interstitial has not been shown yet in this scene.
-        ab = 1;
+        interstitialState = 1;
     }
     /// <summary>
     /// This runs only when GameOver.timeincrease is true. It gives each level a longer timer than
@@ -675,15 +675,15 @@ public class SniperControl : MonoBehaviour
         can.transform.GetChild(8).gameObject.SetActive(false);
         // The Pause preference is written here as a string.
         PlayerPrefs.SetString("Pause", "ac");
-        // The first pause in a scene shows the interstitial. The ab flag, shared with the timeout,
-        // prevents a second showing.
-        if (ab == 1)
+        // The first pause in a scene shows the interstitial. The interstitialState flag, shared
+        // with the timeout, prevents a second showing.
+        if (interstitialState == 1)
         {
             if (interstitialobj != null)
             {
                 interstitialobj.showInterstitial();
             }
-            ab = 2;
+            interstitialState = 2;
         }
     }
     public void Resume()
@@ -813,16 +813,16 @@ public class SniperControl : MonoBehaviour
         }else
         {
             TimerLabel.text = "00:00:00";
-            // ab starts at 1 in Start and becomes 2 after the first show. Pause shares the same
-            // flag, so the interstitial appears at most once per scene load, whichever happens
-            // first.
-            if (ab == 1)
+            // interstitialState starts at 1 in Start and becomes 2 after the first show. Pause
+            // shares the same flag, so the interstitial appears at most once per scene load,
+            // whichever happens first.
+            if (interstitialState == 1)
             {
                 if (interstitialobj != null)
                 {
                     interstitialobj.showInterstitial();
                 }
-                ab = 2;
+                interstitialState = 2;
             }
         }
         // The level is failed once Timer drops below zero. timeover is a static flag, so it stays
