@@ -648,8 +648,8 @@ public class SniperControl : MonoBehaviour
 		// GetComponentInChildren<Transform> returns the gun's own transform, and enumerating a
 		// Transform gives its direct children. So every direct child of the gun is hidden while
 		// the scope overlay is shown.
-		foreach (Transform childs in gameObject.transform.GetChild(1).transform.GetChild (0).GetComponentInChildren<Transform> ()) {
-			childs.gameObject.SetActive (false);
+		foreach (Transform child in gameObject.transform.GetChild(1).transform.GetChild (0).GetComponentInChildren<Transform> ()) {
+			child.gameObject.SetActive (false);
 		}
 	}
 	public void AimingOf(){
@@ -657,8 +657,8 @@ public class SniperControl : MonoBehaviour
         cam.fieldOfView = 65;
 		can.transform.GetChild(0).gameObject.SetActive(false);
 		can.transform.GetChild(2).gameObject.SetActive(false);
-		foreach (Transform childs in gameObject.transform.GetChild(1).transform.GetChild (0).GetComponentInChildren<Transform> ()) {
-			childs.gameObject.SetActive (true);
+		foreach (Transform child in gameObject.transform.GetChild(1).transform.GetChild (0).GetComponentInChildren<Transform> ()) {
+			child.gameObject.SetActive (true);
 		}
 	}
     public void  Pause()
@@ -748,8 +748,8 @@ public class SniperControl : MonoBehaviour
             cam.fieldOfView = 65;
             sniperAnim.SetTrigger("Reload");
 			aud.PlayOneShot (reloadingSound);
-			foreach (Transform childs in gameObject.transform.GetChild(1).transform.GetChild (0).GetComponentInChildren<Transform> ()) {
-				childs.gameObject.SetActive (true);
+			foreach (Transform child in gameObject.transform.GetChild(1).transform.GetChild (0).GetComponentInChildren<Transform> ()) {
+				child.gameObject.SetActive (true);
 			}
 		}
 	}
@@ -771,9 +771,9 @@ public class SniperControl : MonoBehaviour
             can.transform.GetChild(2).gameObject.SetActive(false);
             Reload();
             fireCounter = 0;
-            foreach (Transform images in bullets)
+            foreach (Transform bulletIcon in bullets)
             {
-                images.gameObject.SetActive(true);
+                bulletIcon.gameObject.SetActive(true);
             }
         }
 	}
