@@ -400,7 +400,7 @@ public class SniperControl : MonoBehaviour
         // Both labels start from the level's enemy total, so the level branches above must set
         // totallEnemies first.
         totallEnemiesText.text = " / " + totallEnemies.ToString();
-        killedEnemiesText.text = (totallEnemies).ToString();
+        killedEnemiesText.text = totallEnemies.ToString();
 
         // The ad object is optional. When it is absent, interstitialobj stays null and both show
         // calls are skipped.
@@ -763,7 +763,7 @@ public class SniperControl : MonoBehaviour
         
         // The bullet spawns at the muzzle marker's position but takes this object's rotation, so
         // it flies where the camera faces.
-        GameObject instanceofBullet=Instantiate(Resources.Load("Bullet"),bulletInsPosition.transform.position,transform.rotation)as GameObject;
+        Instantiate(Resources.Load("Bullet"),bulletInsPosition.transform.position,transform.rotation);
         // After the sixth shot, the scope overlay is hidden, the reload runs, the counter goes
         // back to 0 and every bullet icon is shown again.
         if (fireCounter == 6)
